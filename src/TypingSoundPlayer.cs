@@ -1,0 +1,37 @@
+using System.Collections;
+using UnityEngine;
+
+public class TypingSoundPlayer : MonoBehaviour
+{
+    private AudioClip[] typingSounds;
+
+    private AudioSource audioSource;
+
+    private int size;
+
+    private void Awake()
+    {
+        int idx = 0;
+        // A GameObject named "TypingAudioSource" with an AudioSource must exist when this
+        // component wakes.
+        audioSource = GameObject.Find("TypingAudioSource").GetComponent<AudioSource>();
+        Object[] array = Resources.LoadAll("Audio");
+        size = array.Length;
+        typingSounds = new AudioClip[size];
+        Object[] array2 = array;
+        foreach (Object obj in array2)
+        {
+            // Assets that are not AudioClips become null entries.
+            typingSounds[idx] = obj as AudioClip;
+            idx++;
+        }
+    }
+
+    public IEnumerator playTypingSound()
+    {
+        // The int overload of Random.Range excludes its upper bound, so the index runs from 0 to
+        // size−1.
+        audioSource.PlayOneShot(typingSounds[Random.Range(0, size)]);
+        yield return null;
+    }
+}
