@@ -46,6 +46,14 @@ public class Timer : MonoBehaviour
         }
     }
 
+    private void OnGUI()
+    {
+        if (Global.useTimer && ShowlLabel)
+        {
+            GUI.Label(rectTime, ((int)targetTime).ToString(), style);
+        }
+    }
+
     private void ShowTime()
     {
         ShowlLabel = true;

@@ -46,6 +46,7 @@ public class TypeWriter : MonoBehaviour
             yield return new WaitForSeconds(speed);
         }
         obj.text = text;
+        btnContinu.SetActive(true);
     }
 
     public IEnumerator playTypingSound()
