@@ -100,7 +100,7 @@ public class EnemyController : MonoBehaviour
 				agent.enabled = true;
 			}
 
-			if (Global.isPause && Global.isFirstFire)
+			if (!Global.isPause && Global.isFirstFire)
 			{
 				animator.SetBool("AfterShoot", true);
 			}

@@ -20,8 +20,8 @@ public class ZoomController : MonoBehaviour
 
     public void Zoom()
     {
-        // This narrows the field of view once by the current slider value.
-        MainCamera.fieldOfView -= slider.value;
+        // This narrows the base field of view by the current slider value, to a tenth of it at 1.
+        MainCamera.fieldOfView = cameZoom * (1 - 0.9f * slider.value);
     }
 
     // Update is called once per frame
@@ -53,9 +53,8 @@ public class ZoomController : MonoBehaviour
             FpsCon.HideGun(true);
             zoomTexture.SetActive(false);
         }
-        // The field of view drops by the slider value every frame, so the zoom keeps deepening
-        // while the slider is above 0. For example, 0.5 at 60 fps removes 30 degrees per second.
-        MainCamera.fieldOfView -= slider.value;
+        // The field of view follows the slider from the base value at 0 down to a tenth of it at 1.
+        MainCamera.fieldOfView = cameZoom * (1 - 0.9f * slider.value);
     }
 
 }

@@ -74,7 +74,7 @@ public class HudTests : SceneTest
         Assert.Equal(0.1f, zoom.slider.value);
         Assert.True(scope.activeSelf && !gun.activeSelf);
         Host.Step(0.25f);
-        Assert.Equal(59.8f, GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().fieldOfView, 3);
+        Assert.Equal(54.6f, GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().fieldOfView, 3);
     }
 
     [Fact]
@@ -87,6 +87,7 @@ public class HudTests : SceneTest
         Host.Step(0.25f);
         Assert.Equal(0f, zoom.slider.value);
         Assert.False(scope.activeSelf);
+        Assert.Equal(60f, GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().fieldOfView, 3);
     }
 
     [Fact]
