@@ -54,7 +54,7 @@ public class ZoomController : MonoBehaviour
             zoomTexture.SetActive(false);
         }
         // The field of view follows the slider from the base value at 0 down to a tenth of it at 1.
-        MainCamera.fieldOfView = cameZoom * (1 - 0.9f * slider.value);
+        Zoom();
     }
 
 }
