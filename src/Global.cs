@@ -15,23 +15,23 @@ public class Global
     /// Selects the store used by MarkeetLink and MoreappsLink; any store without its own branch
     /// falls back to a Google Play details page.
     /// </summary>
-    public static Global.MARKEET currentMarkeet = Global.MARKEET.GOOGLE_PLAY;
+    public static MARKEET currentMarkeet = MARKEET.GOOGLE_PLAY;
 
     public static string MarkeetLink
     {
         get
         {
-            if (Global.currentMarkeet == MARKEET.GOOGLE_PLAY)
+            if (currentMarkeet == MARKEET.GOOGLE_PLAY)
             {
-                return "http://play.google.com/store/apps/details?id=" + Global.appPackage;
+                return "http://play.google.com/store/apps/details?id=" + appPackage;
             }
             if (currentMarkeet == MARKEET.APP_STORE)
             {
-                return "itms://itunes.com/apps/" + Global.appPackage;
+                return "itms://itunes.com/apps/" + appPackage;
             }
             // AMAZON and SAMSUNG reach this fallback, because only MoreappsLink has branches for
             // them.
-            return "https://play.google.com/store/apps/details?id=" + Global.appPackage;
+            return "https://play.google.com/store/apps/details?id=" + appPackage;
         }
     }
 
@@ -39,7 +39,7 @@ public class Global
     {
         get
         {
-            if (Global.currentMarkeet == MARKEET.GOOGLE_PLAY)
+            if (currentMarkeet == MARKEET.GOOGLE_PLAY)
             {
                 return "https://play.google.com/store/apps/developer?id=Pelvivel";
             }
@@ -47,17 +47,17 @@ public class Global
             {
                 // For the App Store, "more apps" opens this app's own page, the same link
                 // MarkeetLink returns.
-                return "itms://itunes.com/apps/" + Global.appPackage;
+                return "itms://itunes.com/apps/" + appPackage;
             }
             if (currentMarkeet == MARKEET.SAMSUNG)
             {
-                return "http://apps.samsung.com/earth/appquery/appDetail.as?COUNTRY_CODE=PAK&appId=" + Global.appPackage;
+                return "http://apps.samsung.com/earth/appquery/appDetail.as?COUNTRY_CODE=PAK&appId=" + appPackage;
             }
             if (currentMarkeet == MARKEET.AMAZON)
             {
-                return "http://www.amazon.com/gp/mas/dl/android?p=" + Global.appPackage;
+                return "http://www.amazon.com/gp/mas/dl/android?p=" + appPackage;
             }
-            return "https://play.google.com/store/apps/details?id=" + Global.appPackage;
+            return "https://play.google.com/store/apps/details?id=" + appPackage;
         }
     }
 
@@ -155,7 +155,7 @@ public class Global
     /// Built once when the class initializes, using the store selected at that moment; changing
     /// currentMarkeet afterwards does not update this text.
     /// </summary>
-    public static string shareText = "Hi, check thisAssassin Sniper 3D Mission Game. Free download  " + Global.MarkeetLink;
+    public static string shareText = "Hi, check thisAssassin Sniper 3D Mission Game. Free download  " + MarkeetLink;
 
     public static bool moveToNextMission = false;
 
