@@ -10,8 +10,7 @@ public static class SecurePlayerPrefs
     {
         DESEncryption desEncryption = new DESEncryption();
         string prefKey = GenerateMD5(key);
-        string value2 = desEncryption.Encrypt(value, password);
-        PlayerPrefs.SetString(prefKey, value2);
+        PlayerPrefs.SetString(prefKey, desEncryption.Encrypt(value, password));
     }
 
     public static string GetString(string key, string password)
@@ -44,7 +43,7 @@ public static class SecurePlayerPrefs
         string prefKey = GenerateMD5(key);
         // The default is a string and is parsed like stored text; anything that does not parse
         // yields 0.
-        string value = ((!PlayerPrefs.HasKey(prefKey)) ? defaultValue : GetString(key, password));
+        string value = PlayerPrefs.HasKey(prefKey) ? GetString(key, password) : defaultValue;
         int result = 0;
         int.TryParse(value, out result);
         return result;
@@ -53,7 +52,7 @@ public static class SecurePlayerPrefs
     public static float GetFloat(string key, string defaultValue, string password)
     {
         string prefKey = GenerateMD5(key);
-        string value = ((!PlayerPrefs.HasKey(prefKey)) ? defaultValue : GetString(key, password));
+        string value = PlayerPrefs.HasKey(prefKey) ? GetString(key, password) : defaultValue;
         float result = 0f;
         float.TryParse(value, out result);
         return result;
@@ -62,8 +61,7 @@ public static class SecurePlayerPrefs
     public static bool HasKey(string key)
     {
         string prefKey = GenerateMD5(key);
-        bool result = PlayerPrefs.HasKey(prefKey);
-        return result;
+        return PlayerPrefs.HasKey(prefKey);
     }
 
     private static string GenerateMD5(string text)
