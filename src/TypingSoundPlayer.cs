@@ -15,11 +15,10 @@ public class TypingSoundPlayer : MonoBehaviour
         // A GameObject named "TypingAudioSource" with an AudioSource must exist when this
         // component wakes.
         audioSource = GameObject.Find("TypingAudioSource").GetComponent<AudioSource>();
-        Object[] array = Resources.LoadAll("Audio");
-        size = array.Length;
+        Object[] audioAssets = Resources.LoadAll("Audio");
+        size = audioAssets.Length;
         typingSounds = new AudioClip[size];
-        Object[] array2 = array;
-        foreach (Object obj in array2)
+        foreach (Object obj in audioAssets)
         {
             // Assets that are not AudioClips become null entries.
             typingSounds[idx] = obj as AudioClip;
