@@ -26,7 +26,7 @@ public class FPSDisplayScript : MonoBehaviour
         GUIStyle style = new GUIStyle();
 
 
-        Rect rect = new Rect(0, 0, (float)(Screen.width * w), (float)(Screen.height * h));
+        Rect rect = new Rect(0, 0, Screen.width * w, Screen.height * h);
         style.alignment = TextAnchor.UpperLeft;
         // Integer maths makes the font one fifth of the screen height, for example 216 at a height
         // of 1080.
