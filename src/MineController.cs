@@ -12,10 +12,10 @@ public class MineController : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        print(other.GetComponent<Collider>().gameObject.tag);
+        print(other.gameObject.tag);
         // Only enemies set the mine off. That sets the global game-over flag, spawns the explosion
         // and removes both the enemy and the mine.
-        if(other.GetComponent<Collider>().tag == "Enemy")
+        if(other.gameObject.tag == "Enemy")
         {
             Global.isGameOver = true;
 			Instantiate(explosion, this.transform.position, Quaternion.identity);
