@@ -53,7 +53,6 @@ public class ZoomController : MonoBehaviour
             FpsCon.HideGun(true);
             zoomTexture.SetActive(false);
         }
-        // The field of view follows the slider from the base value at 0 down to a tenth of it at 1.
         Zoom();
     }
 
